@@ -1,0 +1,7 @@
+namespace Microsoft.SelfService.Portal.Core.API.Interfaces
+{
+    public interface IAbstractInterface
+    {
+        public bool SaveChanges();
+    }
+}

@@ -1,0 +1,21 @@
+using Microsoft.SelfService.Portal.Core.API.Dto.VirtualMachine.Get;
+
+namespace Microsoft.SelfService.Portal.Core.API.Dto.Domain.Get
+{
+    public class GetDomainVirtualMachineDetailsDto : BaseDetailsDto
+    {
+
+        [Column(Order = 1)]
+        public string? Name { get; set; }
+
+        [Column(Order = 2)]
+        public string? FQDN { get; set; }
+
+        [Column(Order = 3)]
+        public string? NetBIOS { get; set; }
+
+        [Column(Order = 4)]
+        public ICollection<GetVirtualMachineDto>? VirtualMachines { get; set; }
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace Microsoft.SelfService.Portal.Core.API.Dto.Runbook.Add
+{
+    public class AddRunbookDto
+    {
+        [Column(Order = 1)]
+        public string? Name { get; set; }
+
+        [Column(Order = 2)]
+        public string? Description { get; set; }
+
+    }
+}

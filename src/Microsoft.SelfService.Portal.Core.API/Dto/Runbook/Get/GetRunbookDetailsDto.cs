@@ -1,0 +1,14 @@
+namespace Microsoft.SelfService.Portal.Core.API.Dto.Runbook.Get
+{
+    public class GetRunbookDetailsDto : BaseDetailsDto
+    {
+        [Column(Order = 1)]
+        public string? Name { get; set; }
+
+        [Column(Order = 2)]
+        public string? Decription { get; set; }
+
+
+
+    }
+}

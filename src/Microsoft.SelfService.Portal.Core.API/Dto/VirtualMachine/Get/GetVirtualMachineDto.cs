@@ -1,0 +1,8 @@
+namespace Microsoft.SelfService.Portal.Core.API.Dto.VirtualMachine.Get
+{
+    public class GetVirtualMachineDto : BaseDto
+    {
+        [Column(Order = 1)]
+        public string? Name { get; set; }
+    }
+}

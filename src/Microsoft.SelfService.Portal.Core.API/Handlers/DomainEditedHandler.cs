@@ -1,0 +1,9 @@
+namespace Microsoft.SelfService.Portal.Core.API.Handlers
+{
+    public class DomainEditedHandler
+    {
+        public DomainEditedHandler()
+        {
+        }
+    }
+}

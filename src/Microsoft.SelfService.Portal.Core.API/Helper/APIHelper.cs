@@ -1,0 +1,65 @@
+using System.Net.Http.Headers;
+using System.Text;
+using System.Text.Json;
+
+namespace Microsoft.SelfService.Portal.Core.API.Helper
+{
+    public class APIHelper
+    {
+        public static string? _Url;
+        public static string? _Body;
+        public static HttpClient ApiClient { get; set; } = new HttpClient();
+
+        public APIHelper()
+        {
+            ApiClient = new HttpClient();
+            ApiClient.BaseAddress = new Uri("http://orchestrator.example:8080");
+            ApiClient.DefaultRequestHeaders.Accept.Clear();
+            ApiClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
+            ApiClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(
+                                 "Basic", Convert.ToBase64String(
+                               Encoding.UTF8.GetBytes(
+                               string.Format("{0}:{1}", "<username>", "<password>"))));
+        }
+        public static void SetUrl(Guid RunbookId, string RestEndpointMethod)
+        {
+            _Url = string.Format("/00000000-0000-0000-0000-000000000000/Runbooks(guid'{0}')/{1}", RunbookId, RestEndpointMethod);
+        }
+
+        public static string? GetUrl()
+        {
+            return _Url;
+        }
+
+        public static StringContent SetRequestHeaders(string ContentType)
+        {
+            MediaTypeHeaderValue.TryParse(ContentType, out MediaTypeHeaderValue? mediaTypeHeader);
+
+            StringContent x = new(_Body!, Encoding.UTF8, mediaTypeHeader);
+
+            return x;
+        }
+        public static void SetRequestBody(Guid parameters)
+        {
+            var value = new
+            {
+                parameters = new[]
+                {
+                    new
+                    {
+                        __metadata = new { type = "Orchestrator.ResourceModel.NameValuePair" },
+                        name = "deploymentId",
+                        value = parameters
+                    }
+                }
+            };
+
+            _Body = JsonSerializer.Serialize(value);
+        }
+
+        public static string? GetRequestBody()
+        {
+            return _Body;
+        }
+    }
+}

@@ -2,7 +2,6 @@ using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.SelfService.Portal.Core.API.Dto.Runbook.Add;
 using Microsoft.SelfService.Portal.Core.API.Dto.Runbook.Get;
-using Microsoft.SelfService.Portal.Core.API.Dto.Runbook.Edit;
 using Microsoft.SelfService.Portal.Core.API.Dto.Environment.Get;
 using Microsoft.SelfService.Portal.Core.API.Dto.Template.Get;
 using Microsoft.SelfService.Portal.Core.API.Interfaces;

@@ -5,8 +5,6 @@ using Microsoft.SelfService.Portal.Core.API.Interfaces;
 using Microsoft.SelfService.Portal.Core.API.Models;
 using System;
 using System.Collections.Generic;
-using Microsoft.SelfService.Portal.Core.API.Dto.VirtualMachine.Add;
-using Microsoft.SelfService.Portal.Core.API.Dto.VirtualMachine.Edit;
 
 namespace Microsoft.SelfService.Portal.Core.API.Controllers
 {

@@ -1,3 +1,4 @@
+using System.Text.Json.Serialization;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.SelfService.Portal.Core.API.Context;
 using Microsoft.SelfService.Portal.Core.API.Events;
@@ -9,7 +10,8 @@ using Microsoft.SelfService.Portal.Core.API.Stubs;
 
 var builder = WebApplication.CreateBuilder(args);
 
-builder.Services.AddControllers();
+builder.Services.AddControllers()
+    .AddJsonOptions(options => options.JsonSerializerOptions.ReferenceHandler = ReferenceHandler.IgnoreCycles);
 builder.Services.AddHttpContextAccessor();
 builder.Services.AddAutoMapper(typeof(MappingProfilesHelper));
 builder.Services.AddDbContext<DataContext>(options => options
@@ -25,6 +27,8 @@ builder.Services.AddScoped<IServiceInterface, ServiceRepository>();
 builder.Services.AddScoped<ITemplateInterface, TemplateRepository>();
 builder.Services.AddScoped<IVirtualMachineInterface, VirtualMachineRepository>();
 builder.Services.AddScoped<IJobInterface, JobRepository>();
+builder.Services.AddScoped<IDeploymentInterface, DeploymentRepository>();
+builder.Services.AddScoped<IDeploymentGroupInterface, DeploymentGroupRepository>();
 builder.Services.AddScoped<IEventHandlerInterface, AbstractEventHandler>();
 
 var app = builder.Build();

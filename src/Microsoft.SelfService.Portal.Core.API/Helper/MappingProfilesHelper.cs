@@ -5,6 +5,7 @@ using Microsoft.SelfService.Portal.Core.API.Dto.Deployment.Add;
 using Microsoft.SelfService.Portal.Core.API.Dto.Deployment.Edit;
 using Microsoft.SelfService.Portal.Core.API.Dto.Deployment.Get;
 using Microsoft.SelfService.Portal.Core.API.Dto.DeploymentGroup.Add;
+using Microsoft.SelfService.Portal.Core.API.Dto.DeploymentGroup.Edit;
 using Microsoft.SelfService.Portal.Core.API.Dto.DeploymentGroup.Get;
 using Microsoft.SelfService.Portal.Core.API.Dto.Domain.Add;
 using Microsoft.SelfService.Portal.Core.API.Dto.Domain.Edit;
@@ -88,6 +89,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
             CreateMap<GetDeploymentGroupDetailsDto, DeploymentGroupModel>();
             CreateMap<DeploymentGroupModel, AddDeploymentGroupDto>();
             CreateMap<AddDeploymentGroupDto, DeploymentGroupModel>();
+            CreateMap<EditDeploymentGroupDto, DeploymentGroupModel>();
 
             // Template
             CreateMap<TemplateModel, GetTemplateDto>();

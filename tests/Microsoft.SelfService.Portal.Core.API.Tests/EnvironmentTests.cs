@@ -34,6 +34,23 @@ namespace Microsoft.SelfService.Portal.Core.API.Tests
         }
 
         [Fact]
+        public async Task An_environment_lists_its_linked_domains()
+        {
+            await using ApiFactory api = new();
+            await api.Client.PostAsJsonAsync("/api/Environment", new { Name = "Production" });
+            Guid environment = (await api.Get("/api/Environment"))[0].GetProperty("id").GetGuid();
+            foreach (string name in new[] { "corp", "lab" })
+            {
+                Guid domain = await api.Post("/api/Domain", new { Name = name });
+                await api.Client.PostAsync($"/api/Domain/{domain}/Environment/{environment}", null);
+            }
+
+            JsonElement links = (await api.Get($"/api/Environment/{environment}/Domains")).GetProperty("environmentDomains");
+            Assert.Equal(new[] { "corp", "lab" }, links.EnumerateArray().Select(l => l.GetProperty("domain").GetProperty("name").GetString()).Order());
+            Assert.Equal(HttpStatusCode.NotFound, (await api.Client.GetAsync($"/api/Environment/{Guid.NewGuid()}/Domains")).StatusCode);
+        }
+
+        [Fact]
         public async Task Templates_are_listed_read_and_fitted_to_an_environment()
         {
             await using ApiFactory api = new();

@@ -7,13 +7,20 @@ namespace Microsoft.SelfService.Portal.Core.API.Tests
     public class RunbookTests
     {
         [Fact]
-        public async Task Runbooks_are_added_listed_and_read()
+        public async Task Runbooks_are_added_listed_read_and_edited()
         {
             await using ApiFactory api = new();
             Assert.Equal(HttpStatusCode.OK, (await api.Client.PostAsJsonAsync("/api/Runbook", new { Name = "Deploy VM", Description = "Deploys a VM" })).StatusCode);
-            Guid id = (await api.Get("/api/Runbook"))[0].GetProperty("id").GetGuid();
+            JsonElement listed = (await api.Get("/api/Runbook"))[0];
+            Guid id = listed.GetProperty("id").GetGuid();
+            Assert.Equal("Deploys a VM", listed.GetProperty("description").GetString());
 
-            Assert.Equal("Deploy VM", (await api.Get($"/api/Runbook/{id}")).GetProperty("name").GetString());
+            JsonElement runbook = await api.Get($"/api/Runbook/{id}");
+            Assert.Equal("Deploy VM", runbook.GetProperty("name").GetString());
+            Assert.Equal("Deploys a VM", runbook.GetProperty("description").GetString());
+
+            Assert.Equal(HttpStatusCode.NoContent, (await api.Client.PutAsJsonAsync($"/api/Runbook/{id}", new { Id = id, Name = "Deploy VM", Description = "Deploys a VM and its disks" })).StatusCode);
+            Assert.Equal("Deploys a VM and its disks", (await api.Get($"/api/Runbook/{id}")).GetProperty("description").GetString());
             Assert.Equal(HttpStatusCode.NotFound, (await api.Client.GetAsync($"/api/Runbook/{Guid.NewGuid()}")).StatusCode);
         }
 
@@ -31,11 +38,12 @@ namespace Microsoft.SelfService.Portal.Core.API.Tests
         }
 
         [Fact]
-        public async Task A_service_is_read_by_its_id()
+        public async Task Services_are_listed_and_read()
         {
             await using ApiFactory api = new();
             Guid id = api.Sql("Services", "Name, Description", "'Hosting', 'Virtual machines'");
 
+            Assert.Equal(id, (await api.Get("/api/Service"))[0].GetProperty("id").GetGuid());
             Assert.Equal("Hosting", (await api.Get($"/api/Service/{id}")).GetProperty("name").GetString());
             Assert.Equal(HttpStatusCode.NotFound, (await api.Client.GetAsync($"/api/Service/{Guid.NewGuid()}")).StatusCode);
         }

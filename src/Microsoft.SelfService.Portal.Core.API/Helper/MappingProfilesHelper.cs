@@ -47,6 +47,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
             CreateMap<GetEnvironmentDetailsDto, EnvironmentModel>();
             CreateMap<EnvironmentModel, GetEnvironmentDomainDetailsDto>();
             CreateMap<GetEnvironmentDomainDetailsDto, EnvironmentModel>();
+            CreateMap<EnvironmentModel, GetEnvironmentDomainDto>();
             CreateMap<EnvironmentModel, AddEnvironmentDto>();
             CreateMap<AddEnvironmentDto, EnvironmentModel>();
             CreateMap<EnvironmentModel, EditEnvironmentDto>();
@@ -55,6 +56,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
             //EnvironmentDomain
             CreateMap<EnvironmentDomainsModel, GetDomainEnvironmentDetailsDto>();
             CreateMap<GetDomainEnvironmentDetailsDto, EnvironmentDomainsModel>();
+            CreateMap<EnvironmentDomainsModel, GetEnvironmentDomainDetailsDto>();
             CreateMap<EnvironmentDomainsModel, AddEnvironmentDomainDto>();
             CreateMap<AddEnvironmentDomainDto, EnvironmentDomainsModel>();
 
@@ -100,6 +102,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
             // Service
             CreateMap<ServiceModel, GetServiceDetailsDto>();
             CreateMap<GetServiceDetailsDto, ServiceModel>();
+            CreateMap<ServiceModel, GetServiceDto>();
         }
     }
 }

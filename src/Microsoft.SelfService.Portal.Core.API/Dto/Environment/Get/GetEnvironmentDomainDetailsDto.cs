@@ -1,9 +1,11 @@
+using Microsoft.SelfService.Portal.Core.API.Dto.Domain.Get;
+
 namespace Microsoft.SelfService.Portal.Core.API.Dto.Environment.Get
 {
     public class GetEnvironmentDomainDetailsDto : BaseDetailsDto
     {
         [Column(Order = 1)]
-        public ICollection<GetEnvironmentDetailsDto>? Environment { get; set; }
+        public GetDomainDetailsDto? Domain { get; set; }
 
     }
 }

@@ -6,6 +6,6 @@ namespace Microsoft.SelfService.Portal.Core.API.Dto.Runbook.Get
         public string? Name { get; set; }
 
         [Column(Order = 2)]
-        public string? Decription { get; set; }
+        public string? Description { get; set; }
     }
 }

@@ -13,16 +13,23 @@ namespace Microsoft.SelfService.Portal.Core.API.Tests
     {
         private readonly string _database = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
 
+        private readonly string? _orchestratorUrl;
+
         public HttpClient Client { get; }
 
-        public ApiFactory()
+        public ApiFactory(string? orchestratorUrl = null)
         {
+            _orchestratorUrl = orchestratorUrl;
             Client = CreateClient();
         }
 
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
             builder.UseSetting("ConnectionStrings:DefaultConnection", "Data Source=" + _database);
+            if (_orchestratorUrl != null)
+            {
+                builder.UseSetting("Orchestrator:Url", _orchestratorUrl);
+            }
         }
 
         public Guid Sql(string table, string columns, string values)

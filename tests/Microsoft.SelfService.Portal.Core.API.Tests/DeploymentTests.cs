@@ -1,6 +1,10 @@
+using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
 
 namespace Microsoft.SelfService.Portal.Core.API.Tests
 {
@@ -48,6 +52,40 @@ namespace Microsoft.SelfService.Portal.Core.API.Tests
             Assert.Equal(HttpStatusCode.NotFound, (await api.Client.DeleteAsync($"/api/DeploymentGroup/{Guid.NewGuid()}")).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, (await api.Client.GetAsync($"/api/Deployment/{Guid.NewGuid()}")).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, (await api.Client.DeleteAsync($"/api/Deployment/{Guid.NewGuid()}")).StatusCode);
+        }
+
+        // APIHelper's client is static, so every test that builds a DeploymentController stays in this class, one at a time.
+        [Fact]
+        public async Task Editing_a_deployment_starts_its_runbooks_on_the_orchestrator()
+        {
+            WebApplicationBuilder builder = WebApplication.CreateBuilder();
+            builder.WebHost.UseUrls("http://127.0.0.1:0");
+            await using WebApplication orchestrator = builder.Build();
+            ConcurrentQueue<string> posts = new();
+            TaskCompletionSource posted = new(TaskCreationOptions.RunContinuationsAsynchronously);
+            orchestrator.MapPost("/{**path}", async (HttpRequest request) =>
+            {
+                posts.Enqueue(request.Path + " " + await new StreamReader(request.Body).ReadToEndAsync());
+                posted.TrySetResult();
+                return Results.StatusCode(201);
+            });
+            await orchestrator.StartAsync();
+
+            await using ApiFactory api = new(orchestrator.Urls.First());
+            (Guid id, Guid group, Guid vm) = await AddDeployment(api);
+            await api.Client.PostAsJsonAsync("/api/Runbook", new { Name = "Deploy VM" });
+            Guid runbook = (await api.Get("/api/Runbook"))[0].GetProperty("id").GetGuid();
+            api.Sql("Events", "RunbookId, Class, Method, RestEndpointOperation", $"'{runbook.ToString().ToUpperInvariant()}', 'DeploymentController', 'EditDeploymentById', 'Start'");
+            object edit = new { DeploymentGroupId = group, VirtualMachineId = vm, Status = "Deploying", JsonData = "{}" };
+
+            Assert.Equal(HttpStatusCode.NotFound, (await api.Client.PutAsJsonAsync($"/api/Deployment/{Guid.NewGuid()}", edit)).StatusCode);
+            Assert.Equal(HttpStatusCode.NoContent, (await api.Client.PutAsJsonAsync($"/api/Deployment/{id}", edit)).StatusCode);
+            Assert.Equal("Deploying", (await api.Get($"/api/Deployment/{id}")).GetProperty("status").GetString());
+
+            await posted.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            string post = Assert.Single(posts);
+            Assert.StartsWith($"/00000000-0000-0000-0000-000000000000/Runbooks(guid'{runbook}')/Start ", post);
+            Assert.Contains(id.ToString(), post);
         }
 
         // A template, a group of it, a domain with a virtual machine, and a deployment of the group to the machine.

@@ -11,10 +11,10 @@ namespace Microsoft.SelfService.Portal.Core.API.Events
     {
         private readonly DataContext _context;
 
-        public AbstractEventHandler(DataContext context)
+        public AbstractEventHandler(DataContext context, IConfiguration configuration)
         {
             _context = context;
-            new APIHelper();
+            new APIHelper(configuration);
         }
 
         public ICollection<EventModel> GetEvents(string Class, string Method)

@@ -10,10 +10,10 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
         public static string? _Body;
         public static HttpClient ApiClient { get; set; } = new HttpClient();
 
-        public APIHelper()
+        public APIHelper(IConfiguration configuration)
         {
             ApiClient = new HttpClient();
-            ApiClient.BaseAddress = new Uri("http://orchestrator.example:8080");
+            ApiClient.BaseAddress = new Uri(configuration["Orchestrator:Url"]!);
             ApiClient.DefaultRequestHeaders.Accept.Clear();
             ApiClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
             ApiClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(

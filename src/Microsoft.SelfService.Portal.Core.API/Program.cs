@@ -1,4 +1,5 @@
 using System.Text.Json.Serialization;
+using Microsoft.AspNetCore.Authentication;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.SelfService.Portal.Core.API.Context;
 using Microsoft.SelfService.Portal.Core.API.Events;
@@ -18,7 +19,7 @@ builder.Services.AddDbContext<DataContext>(options => options
     .UseSqlite(builder.Configuration.GetConnectionString("DefaultConnection"))
     .AddInterceptors(new SqlServerFunctions()));
 builder.Services.AddAuthentication(WindowsSignIn.Scheme)
-    .AddScheme<Microsoft.AspNetCore.Authentication.AuthenticationSchemeOptions, WindowsSignIn>(WindowsSignIn.Scheme, null);
+    .AddScheme<AuthenticationSchemeOptions, WindowsSignIn>(WindowsSignIn.Scheme, null);
 
 builder.Services.AddScoped<IDomainInterface, DomainRepository>();
 builder.Services.AddScoped<IEnvironmentInterface, EnvironmentRepository>();

@@ -5,6 +5,8 @@ using System.Text.Json;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.SelfService.Portal.Core.API.Events.Interfaces;
 
 namespace Microsoft.SelfService.Portal.Core.API.Tests
 {
@@ -54,38 +56,90 @@ namespace Microsoft.SelfService.Portal.Core.API.Tests
             Assert.Equal(HttpStatusCode.NotFound, (await api.Client.DeleteAsync($"/api/Deployment/{Guid.NewGuid()}")).StatusCode);
         }
 
-        // APIHelper's client is static, so every test that builds a DeploymentController stays in this class, one at a time.
+        // APIHelper's client is static, so every test that fires events (as a DeploymentController does) stays in this class, one at a time.
         [Fact]
         public async Task Editing_a_deployment_starts_its_runbooks_on_the_orchestrator()
         {
-            WebApplicationBuilder builder = WebApplication.CreateBuilder();
-            builder.WebHost.UseUrls("http://127.0.0.1:0");
-            await using WebApplication orchestrator = builder.Build();
             ConcurrentQueue<string> posts = new();
-            TaskCompletionSource posted = new(TaskCreationOptions.RunContinuationsAsynchronously);
-            orchestrator.MapPost("/{**path}", async (HttpRequest request) =>
-            {
-                posts.Enqueue(request.Path + " " + await new StreamReader(request.Body).ReadToEndAsync());
-                posted.TrySetResult();
-                return Results.StatusCode(201);
-            });
-            await orchestrator.StartAsync();
+            SemaphoreSlim received = new(0);
+            await using WebApplication orchestrator = await StartOrchestrator(posts, received, 201);
 
             await using ApiFactory api = new(orchestrator.Urls.First());
             (Guid id, Guid group, Guid vm) = await AddDeployment(api);
-            await api.Client.PostAsJsonAsync("/api/Runbook", new { Name = "Deploy VM" });
-            Guid runbook = (await api.Get("/api/Runbook"))[0].GetProperty("id").GetGuid();
-            api.Sql("Events", "RunbookId, Class, Method, RestEndpointOperation", $"'{runbook.ToString().ToUpperInvariant()}', 'DeploymentController', 'EditDeploymentById', 'Start'");
+            Guid runbook = await AddEvent(api, "Deploy VM");
             object edit = new { DeploymentGroupId = group, VirtualMachineId = vm, Status = "Deploying", JsonData = "{}" };
 
             Assert.Equal(HttpStatusCode.NotFound, (await api.Client.PutAsJsonAsync($"/api/Deployment/{Guid.NewGuid()}", edit)).StatusCode);
             Assert.Equal(HttpStatusCode.NoContent, (await api.Client.PutAsJsonAsync($"/api/Deployment/{id}", edit)).StatusCode);
             Assert.Equal("Deploying", (await api.Get($"/api/Deployment/{id}")).GetProperty("status").GetString());
 
-            await posted.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.True(await received.WaitAsync(TimeSpan.FromSeconds(10)));
             string post = Assert.Single(posts);
             Assert.StartsWith($"/00000000-0000-0000-0000-000000000000/Runbooks(guid'{runbook}')/Start ", post);
             Assert.Contains(id.ToString(), post);
+        }
+
+        // Events fired at once, outside a request, each start their own runbook with their own deployment's id.
+        [Fact]
+        public async Task Events_fired_together_start_each_runbook_with_its_own_deployment()
+        {
+            ConcurrentQueue<string> posts = new();
+            await using WebApplication orchestrator = await StartOrchestrator(posts, new SemaphoreSlim(0), 201);
+            await using ApiFactory api = new(orchestrator.Urls.First());
+            for (int i = 0; i < 10; i++)
+            {
+                await AddEvent(api, "Runbook " + i);
+            }
+
+            Guid[] deployments = Enumerable.Range(0, 10).Select(_ => Guid.NewGuid()).ToArray();
+            await Task.WhenAll(deployments.Select(id => Task.Run(() => FireEvent(api, id))));
+
+            Assert.Equal(100, posts.Distinct().Count());
+        }
+
+        // An orchestrator that refuses the start reaches the caller of FireEvent as an exception it can catch.
+        [Fact]
+        public async Task A_refused_runbook_start_reaches_the_caller()
+        {
+            ConcurrentQueue<string> posts = new();
+            await using WebApplication orchestrator = await StartOrchestrator(posts, new SemaphoreSlim(0), 503);
+            await using ApiFactory api = new(orchestrator.Urls.First());
+            await AddEvent(api, "Deploy VM");
+
+            await Assert.ThrowsAsync<HttpRequestException>(() => FireEvent(api, Guid.NewGuid()));
+            Assert.Single(posts);
+        }
+
+        // The program's own event handler in a scope of its own, as the edit of a deployment fires it.
+        private static async Task FireEvent(ApiFactory api, Guid deployment)
+        {
+            using IServiceScope scope = api.Services.CreateScope();
+            await scope.ServiceProvider.GetRequiredService<IEventHandlerInterface>().FireEvent("DeploymentController", "EditDeploymentById", deployment);
+        }
+
+        // A runbook, and an event that starts it when a deployment is edited.
+        private static async Task<Guid> AddEvent(ApiFactory api, string name)
+        {
+            await api.Client.PostAsJsonAsync("/api/Runbook", new { Name = name });
+            Guid runbook = (await api.Get("/api/Runbook")).EnumerateArray().Single(r => r.GetProperty("name").GetString() == name).GetProperty("id").GetGuid();
+            api.Sql("Events", "RunbookId, Class, Method, RestEndpointOperation", $"'{runbook.ToString().ToUpperInvariant()}', 'DeploymentController', 'EditDeploymentById', 'Start'");
+            return runbook;
+        }
+
+        // An Orchestrator on a free loopback port: it keeps each POST's path and body, and answers with the given status.
+        private static async Task<WebApplication> StartOrchestrator(ConcurrentQueue<string> posts, SemaphoreSlim received, int status)
+        {
+            WebApplicationBuilder builder = WebApplication.CreateBuilder();
+            builder.WebHost.UseUrls("http://127.0.0.1:0");
+            WebApplication orchestrator = builder.Build();
+            orchestrator.MapPost("/{**path}", async (HttpRequest request) =>
+            {
+                posts.Enqueue(request.Path + " " + await new StreamReader(request.Body).ReadToEndAsync());
+                received.Release();
+                return Results.StatusCode(status);
+            });
+            await orchestrator.StartAsync();
+            return orchestrator;
         }
 
         // A template, a group of it, a domain with a virtual machine, and a deployment of the group to the machine.

@@ -1,6 +1,11 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using AutoMapper;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.SelfService.Portal.Core.API.Dto.Domain.Get;
+using Microsoft.SelfService.Portal.Core.API.Interfaces;
+using Microsoft.SelfService.Portal.Core.API.Models;
 
 namespace Microsoft.SelfService.Portal.Core.API.Tests
 {
@@ -48,7 +53,14 @@ namespace Microsoft.SelfService.Portal.Core.API.Tests
             Assert.Equal(HttpStatusCode.OK, (await api.Client.PostAsync($"/api/Domain/{domain}/Environment/{environment}", null)).StatusCode);
             JsonElement links = (await api.Get($"/api/Domain/{domain}/Environments")).GetProperty("environmentDomains");
             Assert.Equal("Production", links[0].GetProperty("environment").GetProperty("name").GetString());
+            using (IServiceScope scope = api.Services.CreateScope())
+            {
+                // Read and mapped outside a request too, as background work would.
+                DomainModel read = scope.ServiceProvider.GetRequiredService<IDomainInterface>().GetDomainByIdInEnvironments(domain);
+                Assert.Single(scope.ServiceProvider.GetRequiredService<IMapper>().Map<GetDomainEnvironmentDto>(read).EnvironmentDomains!);
+            }
 
+            Assert.Equal(HttpStatusCode.NotFound, (await api.Client.DeleteAsync($"/api/Domain/{domain}/Environment/{Guid.NewGuid()}")).StatusCode);
             Assert.Equal(HttpStatusCode.NoContent, (await api.Client.DeleteAsync($"/api/Domain/{domain}/Environment/{environment}")).StatusCode);
             Assert.Equal(0, (await api.Get($"/api/Domain/{domain}/Environments")).GetProperty("environmentDomains").GetArrayLength());
         }

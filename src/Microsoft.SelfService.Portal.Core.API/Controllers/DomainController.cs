@@ -218,7 +218,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Controllers
         [ProducesResponseType(400)]
         public IActionResult UnlinkDomainByIdFromEnvironment(Guid DomainId, Guid EnvironmentId)
         {
-            if (!_domainInterface.CheckDomainById(DomainId) & !_environmentInterface.CheckEnvironmentById(EnvironmentId))
+            if (!_domainInterface.CheckDomainById(DomainId) || !_environmentInterface.CheckEnvironmentById(EnvironmentId))
             {
                 return NotFound("Domain with Id is not linked to Environment");
             }

@@ -12,7 +12,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Dto
 
         [Column(Order = 51)]
         [DefaultValue("EXAMPLEDOM\\portaluser")]
-        public string? ModifiedBy { get; set; } = new HttpContextAccessor().HttpContext!.User.Identity!.Name;
+        public string? ModifiedBy { get; set; } = new HttpContextAccessor().HttpContext?.User.Identity?.Name;
 
         [Column(Order = 52)]
         [DefaultValueSql("GETDATE()")]
@@ -20,6 +20,6 @@ namespace Microsoft.SelfService.Portal.Core.API.Dto
 
         [Column(Order = 53)]
         [DefaultValue("EXAMPLEDOM\\portaluser")]
-        public string? CreatedBy { get; set; } = new HttpContextAccessor().HttpContext!.User.Identity!.Name;
+        public string? CreatedBy { get; set; } = new HttpContextAccessor().HttpContext?.User.Identity?.Name;
     }
 }

@@ -22,7 +22,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Events
             return _context.Events.Where(e => e.Class == Class && e.Method == Method).Include(r => r.Runbook).ToList();
         }
 
-        public async void FireEvent(string Class, string Method, Guid parameters)
+        public async Task FireEvent(string Class, string Method, Guid parameters)
         {
             ICollection<EventModel> events = GetEvents(Class, Method);
             foreach (EventModel ev in events)

@@ -6,20 +6,23 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
 {
     public class APIHelper
     {
+        [ThreadStatic]
         public static string? _Url;
+        [ThreadStatic]
         public static string? _Body;
         public static HttpClient ApiClient { get; set; } = new HttpClient();
 
         public APIHelper(IConfiguration configuration)
         {
-            ApiClient = new HttpClient();
-            ApiClient.BaseAddress = new Uri(configuration["Orchestrator:Url"]!);
-            ApiClient.DefaultRequestHeaders.Accept.Clear();
-            ApiClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
-            ApiClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(
+            HttpClient client = new HttpClient();
+            client.BaseAddress = new Uri(configuration["Orchestrator:Url"]!);
+            client.DefaultRequestHeaders.Accept.Clear();
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(
                                  "Basic", Convert.ToBase64String(
                                Encoding.UTF8.GetBytes(
                                string.Format("{0}:{1}", "<username>", "<password>"))));
+            ApiClient = client;
         }
         public static void SetUrl(Guid RunbookId, string RestEndpointMethod)
         {

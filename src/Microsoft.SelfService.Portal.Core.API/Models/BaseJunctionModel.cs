@@ -8,10 +8,10 @@ namespace Microsoft.SelfService.Portal.Core.API.Models
         [Column(Order = 50)]
         public DateTime Modified { get; set; } = DateTime.Now;
         [Column(Order = 51)]
-        public string ModifiedBy { get; set; } = new HttpContextAccessor().HttpContext.User.Identity.Name;
+        public string ModifiedBy { get; set; } = new HttpContextAccessor().HttpContext?.User.Identity?.Name ?? "System";
         [Column(Order = 52)]
         public DateTime Created { get; set; } = DateTime.Now;
         [Column(Order = 53)]
-        public string CreatedBy { get; set; } = new HttpContextAccessor().HttpContext.User.Identity.Name;
+        public string CreatedBy { get; set; } = new HttpContextAccessor().HttpContext?.User.Identity?.Name ?? "System";
     }
 }

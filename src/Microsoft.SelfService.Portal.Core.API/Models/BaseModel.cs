@@ -15,12 +15,12 @@ namespace Microsoft.SelfService.Portal.Core.API.Models
         public DateTime Modified { get; set; } = DateTime.Now;
         [Column(Order = 51)]
         [DefaultValue("System")]
-        public string ModifiedBy { get; set; } = new HttpContextAccessor().HttpContext.User.Identity.Name;
+        public string ModifiedBy { get; set; } = new HttpContextAccessor().HttpContext?.User.Identity?.Name ?? "System";
         [Column(Order = 52)]
         [DefaultValueSql("GETDATE()")]
         public DateTime Created { get; set; } = DateTime.Now;
         [Column(Order = 53)]
         [DefaultValue("System")]
-        public string CreatedBy { get; set; } = new HttpContextAccessor().HttpContext.User.Identity.Name;
+        public string CreatedBy { get; set; } = new HttpContextAccessor().HttpContext?.User.Identity?.Name ?? "System";
     }
 }

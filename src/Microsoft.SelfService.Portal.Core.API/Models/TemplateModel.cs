@@ -11,7 +11,7 @@ public class TemplateModel : BaseModel
     public string Name { get; set; }
 
     [Column(Order = 2)]
-    [RegularExpression(@"On Premise|Hybrid|Cloud")]
+    [RegularExpression(@"True|False")]
     public bool CloudTemplate { get; set; }
 
     [Column(Order = 3)]

@@ -5,6 +5,6 @@ namespace Microsoft.SelfService.Portal.Core.API.Events.Interfaces
     public interface IEventHandlerInterface
     {
         public ICollection<EventModel> GetEvents(string Class, string Method);
-        public void FireEvent(string Class, string Method, Guid parameters);
+        public Task FireEvent(string Class, string Method, Guid parameters);
     }
 }

@@ -124,7 +124,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Controllers
         [ProducesResponseType(204)]
         [ProducesResponseType(400)]
         [ProducesResponseType(404)]
-        public IActionResult EditDomainById(Guid Id, [FromBody]EditEnvironmentDto environment)
+        public IActionResult EditEnvironmentById(Guid Id, [FromBody]EditEnvironmentDto environment)
         {
             if (environment == null)
                 return BadRequest(ModelState);

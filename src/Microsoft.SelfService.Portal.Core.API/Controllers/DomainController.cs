@@ -236,9 +236,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Controllers
                 Environment = _environmentInterface.GetEnvironmentById(EnvironmentId)
             };
 
-            var domainToLink = EnvironmentDomainsModel;
-
-            if (!_domainInterface.UnlinkDomainByIdFromEnvironment(domainToLink))
+            if (!_domainInterface.UnlinkDomainByIdFromEnvironment(EnvironmentDomainsModel))
             {
                 ModelState.AddModelError("", "Something went wrong while deleting");
                 return StatusCode(500, ModelState);

@@ -24,9 +24,9 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
                                string.Format("{0}:{1}", "<username>", "<password>"))));
             ApiClient = client;
         }
-        public static void SetUrl(Guid RunbookId, string RestEndpointMethod)
+        public static void SetUrl(Guid RunbookId, string RestEndpointOperation)
         {
-            _Url = string.Format("/00000000-0000-0000-0000-000000000000/Runbooks(guid'{0}')/{1}", RunbookId, RestEndpointMethod);
+            _Url = string.Format("/00000000-0000-0000-0000-000000000000/Runbooks(guid'{0}')/{1}", RunbookId, RestEndpointOperation);
         }
 
         public static string? GetUrl()
@@ -38,9 +38,7 @@ namespace Microsoft.SelfService.Portal.Core.API.Helper
         {
             MediaTypeHeaderValue.TryParse(ContentType, out MediaTypeHeaderValue? mediaTypeHeader);
 
-            StringContent x = new(_Body!, Encoding.UTF8, mediaTypeHeader);
-
-            return x;
+            return new(_Body!, Encoding.UTF8, mediaTypeHeader);
         }
         public static void SetRequestBody(Guid parameters)
         {
